@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using UnityEngine.SceneManagement;
-using UnityEngine.Advertisements;
 using UnityEngine.Analytics;
 
 /// <summary>
@@ -60,8 +59,8 @@ public class GameManagerzz : MonoBehaviour {
    public float timer;
 
     /// <summary>
-    /// Captured in Start from the timer set in Awake. It is the upper bound of the three-badge
-    /// band.
+    /// Captured in Start from the level's timer, set in Awake or, for destruction, in
+    /// PlayerCar_Ins_Call. It is the upper bound of the three-badge band.
     /// </summary>
     private float Maxtimer;
 
@@ -225,8 +224,8 @@ public class GameManagerzz : MonoBehaviour {
 
 
 	/// <summary>
-	/// Runs before Start. It must set timer here, because Start copies timer into Maxtimer and the
-	/// badge thresholds.
+	/// Runs before Start. It sets timer for chase and drift here; Start copies timer into Maxtimer
+	/// and the badge thresholds once PlayerCar_Ins_Call has set the destruction levels' timer.
 	/// </summary>
 	void Awake(){
         // Time.timeScale persists across scene loads. Reset it in case the previous scene ended
@@ -904,7 +903,7 @@ public class GameManagerzz : MonoBehaviour {
 
 	/// <summary>
 	/// Spawns the chosen car at the spawn point for the current mode and level, and enables that
-	/// level's objects. It is called from Start after the badge thresholds are taken from timer.
+	/// level's objects. It is called from Start before the badge thresholds are taken from timer.
 	/// </summary>
 	void PlayerCar_Ins_Call()
 	{
@@ -1345,16 +1344,15 @@ public class GameManagerzz : MonoBehaviour {
 		minutes = 0;
 		seconds = 0;
  
-        // Must precede PlayerCar_Ins_Call. Example: timer 240 gives Halftimer 96 and
-        // ThirdfHalftimer 80.
-        Maxtimer = timer;
-        Halftimer = timer / 2.5f;
-        ThirdfHalftimer = timer / 3f;
-       
-
         // Must run before the tag lookups below. FindGameObjectWithTag returns only active
         // objects, and those objects are enabled or created by this call.
         PlayerCar_Ins_Call ();
+
+        // Must follow PlayerCar_Ins_Call, which sets the destruction levels' timer. Example: timer
+        // 240 gives Halftimer 96 and ThirdfHalftimer 80.
+        Maxtimer = timer;
+        Halftimer = timer / 2.5f;
+        ThirdfHalftimer = timer / 3f;
 
         if (PlayerPrefs.GetInt("ModeDB") == 0)
         {
