@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Nitro meter shown by an image fill amount. A boost is allowed only when the fill is full, then
-/// drains at 0.15 per second and refills at 0.1 per second.
+/// drains at 0.15 per second, with the flames and blur on, and refills at 0.1 per second.
 /// </summary>
 public class NOSControllerzz : MonoBehaviour
 {
@@ -30,7 +30,7 @@ public class NOSControllerzz : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (NosBool)
+        if (FillBool)
         {
             carFlames.SetActive(true);
             SpeedBlurr.SetActive(true);

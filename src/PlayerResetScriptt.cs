@@ -142,13 +142,11 @@ public class PlayerResetScriptt : MonoBehaviour
 
         }
         // NosBool is cleared here after one velocity change, so the boost adds its 28 units only
-        // once. The drain timing stays with the meter's own FillBool.
+        // once. The drain timing, and the flames and blur, stay with the meter's own FillBool.
         if (NOSControllerzzScript != null)
         {
             if (NOSControllerzzScript.NosBool == true)
             {
-                // The meter's Update turns the flames and blur on when it sees NosBool. If this
-                // runs first, that frame is missed for them.
                 gameObject.GetComponent<Rigidbody>().AddForce(gameObject.transform.forward * 28f, ForceMode.VelocityChange);
                 NOSControllerzzScript.NosBool = false;
             }

@@ -25,7 +25,9 @@ namespace UnityEngine.UI
 
     public class Image : MonoBehaviour
     {
-        public float fillAmount = 1f;
+        float fill = 1f;
+        // Kept between 0 and 1, as in Unity.
+        public float fillAmount { get { return fill; } set { fill = value < 0f ? 0f : value > 1f ? 1f : value; } }
         public Sprite sprite;
     }
 
