@@ -6,7 +6,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The player car on a stunt course, with the HUD, camera, nitro meter and road generator it finds.</summary>
-public class StuntTests : SceneTest
+public abstract class CourseScene : SceneTest
 {
     protected BikeUIController hud;
     protected RCC_Camera cam;
@@ -68,7 +68,10 @@ public class StuntTests : SceneTest
 
     protected void Enter(string tag) { Enter(Tagged(tag)); }
     protected void Enter(GameObject trigger) { car.SendMessage("OnTriggerEnter", trigger.AddComponent<BoxCollider>()); }
+}
 
+public class StuntTests : CourseScene
+{
     [Fact]
     public void Nitro_FullMeterBoostsOnceDrainsAndRefills()
     {
