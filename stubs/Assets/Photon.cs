@@ -11,11 +11,7 @@ public enum PhotonTargets { All, Others, MasterClient, AllBuffered, OthersBuffer
 [AttributeUsage(AttributeTargets.Method)]
 public class PunRPC : Attribute { }
 
-public class PhotonPlayer
-{
-    public string NickName = "";
-    public override string ToString() { return "Player '" + NickName + "'"; }
-}
+public class PhotonPlayer { }
 
 public struct PhotonMessageInfo
 {

@@ -33,7 +33,6 @@ namespace UnityEngine
         static System.Random random = new System.Random();
         public static void InitState(int seed) { random = new System.Random(seed); }
         public static int Range(int minInclusive, int maxExclusive) { return minInclusive < maxExclusive ? random.Next(minInclusive, maxExclusive) : minInclusive; }
-        public static float Range(float minInclusive, float maxInclusive) { return minInclusive + (float)random.NextDouble() * (maxInclusive - minInclusive); }
     }
 
     public static class Debug

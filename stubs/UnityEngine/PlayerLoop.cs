@@ -217,7 +217,7 @@ namespace UnityEngine
 
         // Instantiate and Destroy -------------------------------------------------------------
 
-        internal static T Instantiate<T>(T original, Vector3? position, Quaternion? rotation) where T : Object
+        internal static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
         {
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             var map = new Dictionary<Object, Object>();
@@ -225,8 +225,8 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in map.Where(p => p.Key is Component && !(p.Key is Transform)))
                 Remap((Component)pair.Value, map);
-            if (position.HasValue) copy.transform.position = position.Value;
-            if (rotation.HasValue) copy.transform.rotation = rotation.Value;
+            copy.transform.position = position;
+            copy.transform.rotation = rotation;
             foreach (GameObject g in Tree(copy)) scene.Add(g);
             foreach (GameObject g in Tree(copy))
                 if (g.activeInHierarchy)
