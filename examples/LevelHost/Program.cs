@@ -28,6 +28,9 @@ public static class Program
         }
 
         GameManagerzz level = LevelScene.Build();
+        // The scene's first frame, of no length: Start runs and the clock shows the level's time.
+        PlayerLoop.Step(0f);
+        Console.WriteLine("0 s  clock " + level.TimeShow.text);
         int frames = (int)Math.Round(seconds * 50f);
         for (int frame = 1; frame <= frames; frame++)
         {
@@ -38,7 +41,7 @@ public static class Program
                 else level.LevelClear = true;
             }
             PlayerLoop.Step(0.02f);
-            if (frame % 50 == 0) Console.WriteLine((frame / 50) + " s  clock " + level.TimeShow.text);
+            if (frame % 50 == 0) Console.WriteLine((frame / 50) + " s  clock " + level.TimeShow.text + "  CashDB " + PlayerPrefs.GetInt("CashDB"));
         }
 
         string[] dialogues = { "PauseDialogue", "LevelCompleteDialogue", "DriftLevelCompleteDialogue", "LevelFailDialogue" };
