@@ -72,7 +72,7 @@ namespace UnityEngine
             Time.deltaTime = 0f;
             Time.timeScale = 1f;
             PlayerPrefs.DeleteAll();
-            SceneManager.activeIndex = 0;
+            SceneManager.Reset();
             Application.ResetRecords();
             Analytics.Analytics.events.Clear();
             AudioListener.pause = false;

@@ -19,6 +19,12 @@ namespace UnityEngine.SceneManagement
 
         public static Scene GetActiveScene() { return new Scene { buildIndex = activeIndex }; }
 
+        internal static void Reset()
+        {
+            activeIndex = 0;
+            sceneLoaded = null;
+        }
+
         public static void LoadScene(int sceneBuildIndex)
         {
             activeIndex = sceneBuildIndex;
