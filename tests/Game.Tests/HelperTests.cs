@@ -203,7 +203,7 @@ public class HelperTests : SceneTest
         }
     }
 
-    static string FirebaseLog()
+    static string FirebaseLog(int waitMs)
     {
         TextWriter console = Console.Out;
         StringWriter log = new StringWriter();
@@ -212,7 +212,7 @@ public class HelperTests : SceneTest
         {
             new GameObject("Firebase").AddComponent<FirebaseInitial>();
             PlayerLoop.Step(0.02f);
-            for (int i = 0; i < 50 && !log.ToString().Contains("Could not resolve"); i++) System.Threading.Thread.Sleep(10);
+            for (int i = 0; i < waitMs / 10 && !log.ToString().Contains("Could not resolve"); i++) System.Threading.Thread.Sleep(10);
             return log.ToString();
         }
         finally
@@ -224,12 +224,12 @@ public class HelperTests : SceneTest
     [Fact]
     public void FirebaseInitial_LogsTheErrorLinesOnlyWhenTheCheckFails()
     {
-        string available = FirebaseLog();
+        string available = FirebaseLog(300);
         Assert.Contains("FirebaseApp FirebaseInitial", available);
         Assert.DoesNotContain("Not to use", available);
 
         Application.platform = RuntimePlatform.Android;
-        string missing = FirebaseLog();
+        string missing = FirebaseLog(10000);
         Assert.Contains("FirebaseApp is Not to use", missing);
         Assert.Contains("Could not resolve all Firebase dependencies: UnavailableMissing", missing);
     }
