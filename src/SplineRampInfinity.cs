@@ -44,8 +44,6 @@ public class SplineRampInfinity : MonoBehaviour {
             // In FixedUpdate Time.deltaTime is the fixed step, so this spins 400 degrees per
             // second. At a 0.02 s step that is 8 degrees per step.
             this.transform.Rotate(Vector3.up * 400f * Time.deltaTime);
-            // The spin continues until DelayInAirShortBoolFalses clears InAirShortBool.
-            Invoke("DelayInAirShortBoolFalses", 2.5f);
         }
         if (resetCarBool == true)
         {
@@ -154,6 +152,8 @@ public class SplineRampInfinity : MonoBehaviour {
             RCC_CameraScriptt.TPSRotationDamping = 0f;
             Player.constraints = RigidbodyConstraints.FreezeRotation;
             InAirShortBool = true;
+            // The spin continues until DelayInAirShortBoolFalses clears InAirShortBool.
+            Invoke("DelayInAirShortBoolFalses", 2.5f);
         }
 
         if (other.gameObject.tag == "StuntScore")

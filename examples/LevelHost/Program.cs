@@ -44,7 +44,8 @@ public static class Program
             if (frame % 50 == 0) Console.WriteLine((frame / 50) + " s  clock " + level.TimeShow.text + "  CashDB " + PlayerPrefs.GetInt("CashDB"));
         }
 
-        string[] dialogues = { "PauseDialogue", "LevelCompleteDialogue", "DriftLevelCompleteDialogue", "LevelFailDialogue" };
+        string[] dialogues = { "PauseDialogue", "LevelCompleteDialogue", "DriftLevelCompleteDialogue", "LevelFailDialogue",
+            "TutorialPanel", "DriftingTutorialPanel", "DestructionTutorialPanel" };
         string open = dialogues.FirstOrDefault(d => ((GameObject)typeof(GameManagerzz).GetField(d).GetValue(level)).activeSelf);
         Console.WriteLine("LevelClear: " + level.LevelClear);
         Console.WriteLine("dialogue open: " + (open ?? "none"));

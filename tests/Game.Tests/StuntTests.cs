@@ -273,6 +273,18 @@ public class StuntTests : CourseScene
         Run(1f);
         Assert.True(Quaternion.identity == car.transform.rotation, car.transform.eulerAngles.ToString());
         Assert.Equal(5f, body.velocity.magnitude, 3);
+
+        // A second flip 2 s after the first spin's end spins its full 2.5 s, then leaves the heading alone.
+        Run(1f);
+        Enter("SideFlip");
+        Run(2.4f);
+        Assert.Equal(0f, cam.TPSRotationDamping);
+        Run(0.2f);
+        Assert.Equal(3f, cam.TPSRotationDamping);
+        Run(1.5f);
+        car.transform.rotation = Quaternion.Euler(0f, 90f, 0f);
+        PlayerLoop.Step(0.02f);
+        Assert.Equal(90f, car.transform.eulerAngles.y, 2);
     }
 
     [Fact]
