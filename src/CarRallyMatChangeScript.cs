@@ -217,7 +217,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         // to every car.
         if (ColorScripttScript.ColorCounter == 0)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_1;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_1;
@@ -228,7 +228,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 1)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_2;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_2;
@@ -249,7 +249,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 2)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_3;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_3;
@@ -268,7 +268,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 3)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_4;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_4;
@@ -287,7 +287,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 4)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_5;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_5;
@@ -306,7 +306,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 5)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_6;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_6;
@@ -325,7 +325,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 6)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_7;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_7;
@@ -344,7 +344,7 @@ public class CarRallyMatChangeScript : MonoBehaviour {
         }
         else if (ColorScripttScript.ColorCounter == 7)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_8;
             gameObject.GetComponent<Renderer>().materials = mats;
             BumberRend.material = ColorMat_8;

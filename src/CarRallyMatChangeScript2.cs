@@ -238,7 +238,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
 
         if (ColorScripttScript.ColorCounter == 0)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_1;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -252,7 +252,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 1)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_2;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -277,7 +277,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 2)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_3;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -300,7 +300,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 3)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_4;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -323,7 +323,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 4)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_5;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -346,7 +346,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 5)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_6;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -369,7 +369,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 6)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_7;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -392,7 +392,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         else if (ColorScripttScript.ColorCounter == 7)
         {
 
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[9] = ColorMat_8;
             gameObject.GetComponent<Renderer>().materials = mats;
 

@@ -169,7 +169,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         // Index 0 never looks up an unlock key, so it is always selectable and never offers Buy.
         if (ColorScripttScript.ColorCounter == 0)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_1;
             gameObject.GetComponent<Renderer>().materials = mats;
 
@@ -179,7 +179,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 1)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_2;
             gameObject.GetComponent<Renderer>().materials = mats;
             // The unlock key combines the vehicle and paint index, for example vehicle 2 and paint
@@ -200,7 +200,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
   
         else if (ColorScripttScript.ColorCounter == 2)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_3;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);
@@ -217,7 +217,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 3)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_4;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);
@@ -234,7 +234,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 4)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_5;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);
@@ -251,7 +251,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 5)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_6;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);
@@ -268,7 +268,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 6)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_7;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);
@@ -285,7 +285,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 7)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[0] = ColorMat_8;
             gameObject.GetComponent<Renderer>().materials = mats;
             int UnlockDB = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter);

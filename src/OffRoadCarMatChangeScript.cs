@@ -174,7 +174,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         // Colour 0 is always selectable; no purchase flag is checked for it.
         if (ColorScripttScript.ColorCounter == 0)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_1;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             ColorSelectButton.SetActive(true);
@@ -183,7 +183,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 1)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_2;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             // Ownership check, for example car 2 with colour 3 reads "Car2Color3". A missing key
@@ -201,7 +201,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 2)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_3;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)
@@ -217,7 +217,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 3)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_4;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)
@@ -233,7 +233,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 4)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_5;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)
@@ -249,7 +249,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 5)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_6;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)
@@ -265,7 +265,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 6)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_7;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)
@@ -281,7 +281,7 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 7)
         {
-            mats = GetComponent<Renderer>().materials;
+            mats = GetComponent<Renderer>().sharedMaterials;
             mats[6] = ColorMat_8;
             this.gameObject.GetComponent<Renderer>().materials = mats;
             if (PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter) == 1)

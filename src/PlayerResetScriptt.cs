@@ -207,7 +207,8 @@ public class PlayerResetScriptt : MonoBehaviour
                 // |=. Keep this order.
                 myRigidbody.constraints |= RigidbodyConstraints.FreezePositionZ;
                 myRigidbody.constraints |= RigidbodyConstraints.FreezeRotation;
-                RCC_CameraScriptt.FireworksGmobject.SetActive(true);
+                // A remote copy has no camera bound, and shows no fireworks.
+                if (RCC_CameraScriptt != null) RCC_CameraScriptt.FireworksGmobject.SetActive(true);
                 if (PlayerPrefs.GetInt("MultiPlyerGameDB") == 1)
                 {
                     if (m_PhotonView.isMine) {
@@ -272,7 +273,8 @@ public class PlayerResetScriptt : MonoBehaviour
         if (other.gameObject.tag == "failed")
         {
             activeControl = false;
-            BikeUIControllerScript.ParachteOpenBtnObjj.SetActive(false);
+            // A remote copy has no UI bound, and leaves this player's button alone.
+            if (BikeUIControllerScript != null) BikeUIControllerScript.ParachteOpenBtnObjj.SetActive(false);
             LandingFailedBool = true;
         }
     }//Trigger

@@ -225,6 +225,8 @@ public class SplineRampInfinity : MonoBehaviour {
         if (IsInvoking("DelayBoolCall"))
         {
             CancelInvoke("DelayBoolCall");
+            // The cancelled call would have reopened the road piece gate, so it opens now.
+            InstantBool = true;
         }
     }
 

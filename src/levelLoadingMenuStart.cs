@@ -38,4 +38,10 @@ public class levelLoadingMenuStart : MonoBehaviour
 		// tick, giving a full cycle of 0.63 s.
 		InvokeRepeating("a", 0f, 0.07f);
 	}
+
+	void OnDisable()
+	{
+		// Stops the repeat started in OnEnable, so enabling again runs only one.
+		CancelInvoke("a");
+	}
 }

@@ -4,6 +4,7 @@
 // stored, and what the engine would report is recorded for a host to read.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -76,6 +77,9 @@ namespace UnityEngine
     public static class Resources
     {
         public static Object Load(string path) { return PlayerLoop.resources.TryGetValue(path, out Object o) ? o : null; }
+
+        /// <summary>Every material made since the last reset, unused instances too, as Unity keeps them until they are unloaded. Only materials are kept.</summary>
+        public static T[] FindObjectsOfTypeAll<T>() where T : Object { return Material.loaded.OfType<T>().ToArray(); }
     }
 
     public static class AudioListener
@@ -94,21 +98,39 @@ namespace UnityEngine
 
     public class Material : Object
     {
+        internal static readonly List<Material> loaded = new List<Material>();
         public Vector2 mainTextureOffset;
+        public Material() { loaded.Add(this); }
     }
 
     public class Renderer : Component
     {
         Material[] slots = new Material[1];
+        readonly HashSet<Material> instances = new HashSet<Material>();
 
         public Material material { get { return slots[0]; } set { slots[0] = value; } }
 
-        /// <summary>A copy of the material slots, as in Unity: change it, then assign it back.</summary>
+        /// <summary>
+        /// A copy of the material slots, as in Unity: change it, then assign it back. As in Unity,
+        /// reading it first puts a new instance of its own in each slot that doesn't hold one.
+        /// </summary>
         public Material[] materials
         {
-            get { return (Material[])slots.Clone(); }
+            get
+            {
+                for (int i = 0; i < slots.Length; i++)
+                    if (slots[i] != null && !instances.Contains(slots[i]))
+                    {
+                        slots[i] = new Material { name = slots[i].name + " (Instance)", mainTextureOffset = slots[i].mainTextureOffset };
+                        instances.Add(slots[i]);
+                    }
+                return (Material[])slots.Clone();
+            }
             set { slots = (Material[])value.Clone(); }
         }
+
+        /// <summary>A copy of the material slots as they are, with no instances made.</summary>
+        public Material[] sharedMaterials { get { return (Material[])slots.Clone(); } }
     }
 
     public class Camera : Behaviour

@@ -68,6 +68,7 @@ namespace UnityEngine
             coroutines.Clear();
             destroys.Clear();
             resources.Clear();
+            Material.loaded.Clear();
             Time.time = 0f;
             Time.deltaTime = 0f;
             Time.timeScale = 1f;

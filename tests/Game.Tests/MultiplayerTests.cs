@@ -161,4 +161,19 @@ public class MultiplayerTests : CourseScene
         car.SendMessage("Lel");
         Assert.True(hud.LevelFailedPanel.activeSelf);
     }
+
+    [Fact]
+    public void RemoteCopy_CityCompleteAndFailedZoneLeaveThisPlayersSceneAlone()
+    {
+        PlayerPrefs.SetInt("MultiPlyerGameDB", 1);
+        Course(multiplayer: true, mine: false);
+        SceneManager.LoadScene(18);
+        Run(0.1f);
+        Enter("complete");
+        Assert.False(player.CityLevelComplete);
+        Assert.False(cam.FireworksGmobject.activeSelf);
+        Enter("failed");
+        Assert.True(player.LandingFailedBool);
+        Assert.True(hud.ParachteOpenBtnObjj.activeSelf);
+    }
 }

@@ -16,7 +16,7 @@ public class PaintTests : SceneTest
         public GameObject[] locks;
         public GameObject buy, select, notEnoughCash;
 
-        public Material Slot(int slot) { return body.materials[slot]; }
+        public Material Slot(int slot) { return body.sharedMaterials[slot]; }
         public void Call(string method) { paint.GetType().GetMethod(method).Invoke(paint, null); }
     }
 
@@ -87,6 +87,10 @@ public class PaintTests : SceneTest
         Open(g);
         Assert.Same(g.mats[0], g.Slot(slot));
         Assert.Equal(0, g.colors.ColorCounter);
+        // While the screen stays open, each frame's repaint makes no new material.
+        int made = Resources.FindObjectsOfTypeAll<Material>().Length;
+        Run(0.1f);
+        Assert.Equal(made, Resources.FindObjectsOfTypeAll<Material>().Length);
 
         g.colors.Color_Click_3();
         PlayerLoop.Step(0.02f);
@@ -169,9 +173,9 @@ public class PaintTests : SceneTest
 
         Assert.Same(colors[5], door.material);
         Assert.Same(colors[5], rallyHood.material);
-        Assert.Same(colors[5], rallyRenderer.materials[3]);
-        Assert.Null(rallyRenderer.materials[0]);
-        Assert.Same(colors[5], offRoadRenderer.materials[6]);
-        Assert.Null(offRoadRenderer.materials[5]);
+        Assert.Same(colors[5], rallyRenderer.sharedMaterials[3]);
+        Assert.Null(rallyRenderer.sharedMaterials[0]);
+        Assert.Same(colors[5], offRoadRenderer.sharedMaterials[6]);
+        Assert.Null(offRoadRenderer.sharedMaterials[5]);
     }
 }

@@ -17,7 +17,7 @@ public abstract class CourseScene : SceneTest
     protected PlayerResetScriptt player;
     protected SplineRampInfinity ramps;
 
-    protected void Course(bool multiplayer = false)
+    protected void Course(bool multiplayer = false, bool mine = true)
     {
         GameObject hudObject = Inactive("HUD");
         hud = hudObject.AddComponent<BikeUIController>();
@@ -49,7 +49,7 @@ public abstract class CourseScene : SceneTest
 
         car = Inactive("PlayerCar");
         body = car.AddComponent<Rigidbody>();
-        if (multiplayer) car.AddComponent<PhotonView>();
+        if (multiplayer) car.AddComponent<PhotonView>().isMine = mine;
         RCC_CarControllerV3 controller = car.AddComponent<RCC_CarControllerV3>();
         car.AddComponent<SplineController>();
         player = car.AddComponent<PlayerResetScriptt>();
@@ -317,5 +317,12 @@ public class StuntTests : CourseScene
         Run(2f);
         Enter("NxtRoadPrefab");
         Assert.Equal(new Vector3(0f, 0f, 100f), track.LastRoad.position);
+
+        // Switched off within the 2 s and on again, the bike still spawns the next piece after them.
+        ramps.enabled = false;
+        ramps.enabled = true;
+        Run(2.1f);
+        Enter("NxtRoadPrefab");
+        Assert.Equal(new Vector3(0f, 0f, 150f), track.LastRoad.position);
     }
 }
