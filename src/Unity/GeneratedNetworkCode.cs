@@ -1,6 +1,5 @@
 namespace Unity
 {
-    using System.Runtime.InteropServices;
     using UnityEngine.Networking;
 
     /// <summary>
@@ -8,7 +7,6 @@ namespace Unity
     /// so each reader must consume fields in exactly the order and width its writer used. Adding,
     /// removing or retyping a field on one side only corrupts everything read after it.
     /// </summary>
-    [StructLayout(LayoutKind.Auto, CharSet=CharSet.Auto)]
     public class GeneratedNetworkCode
     {
         /// <summary>
@@ -279,26 +277,6 @@ namespace Unity
         }
 
         /// <summary>
-        /// Same wire format as _WriteArraySingle_None: a 16-bit length, then the floats, with null
-        /// sent as 0. _ReadArraySingle_None reads the output of both, so the two must stay
-        /// identical.
-        /// </summary>
-        public static void WriteSingleArray(NetworkWriter writer, float[] value)
-        {
-            if (value == null)
-            {
-                writer.Write((ushort)0);
-                return;
-            }
-            ushort length = (ushort)value.Length;
-            writer.Write(length);
-            for (ushort i = 0; i < value.Length; i++)
-            {
-                writer.Write(value[i]);
-            }
-        }
-
-        /// <summary>
         /// Mirrors _ReadVehicleConfigurations_RCC_UNetNetwork field for field. New fields go into
         /// both methods at the same position.
         /// </summary>
@@ -310,7 +288,7 @@ namespace Unity
             writer.Write(value.semiAutomaticGear);
             writer.Write(value.fuelInput);
             writer.Write(value.engineRunning);
-            WriteSingleArray(writer, value.cambers);
+            _WriteArraySingle_None(writer, value.cambers);
             writer.Write(value.applyEngineTorqueToExtraRearWheelColliders);
             writer.Write((int)value.wheelTypeChoise);
             writer.Write(value.biasedWheelTorque);
