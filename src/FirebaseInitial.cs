@@ -24,6 +24,4 @@ public class FirebaseInitial : MonoBehaviour {
         });
 
     }
-	
-	private static System.Action<System.Threading.Tasks.Task<DependencyStatus>> dv;
 }

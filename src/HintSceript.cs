@@ -27,7 +27,7 @@ public class HintSceript : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 1)
             {
-                HintText.text = "每当汽车卡住时，按“重置”按钮即可重置汽车。"; ;
+                HintText.text = "每当汽车卡住时，按“重置”按钮即可重置汽车。";
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 4)
             {
@@ -64,7 +64,7 @@ public class HintSceript : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 1)
             {
-                HintText.text = "如果有任何特技难以通过，请尝试另一辆车或观看视频以移至下一个检查站"; ;
+                HintText.text = "如果有任何特技难以通过，请尝试另一辆车或观看视频以移至下一个检查站";
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 4)
             {
@@ -98,7 +98,7 @@ public class HintSceript : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 1)
             {
-                HintText.text = "为了成功着陆，请按下空气中的制动按钮。"; ;
+                HintText.text = "为了成功着陆，请按下空气中的制动按钮。";
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 4)
             {
@@ -131,7 +131,7 @@ public class HintSceript : MonoBehaviour {
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 1)
             {
-                HintText.text = "降落前打开降落伞以成功完成关卡"; ;
+                HintText.text = "降落前打开降落伞以成功完成关卡";
             }
             else if (PlayerPrefs.GetInt("LanguageSet") == 4)
             {

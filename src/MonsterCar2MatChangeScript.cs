@@ -338,7 +338,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             }
             // The label is refreshed from the stored value whether or not the purchase went
             // through.
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
     
         else if (ColorScripttScript.ColorCounter == 2)
@@ -361,7 +361,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else if (ColorScripttScript.ColorCounter == 3)
         {
@@ -383,7 +383,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else if (ColorScripttScript.ColorCounter == 4)
         {
@@ -405,7 +405,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else if (ColorScripttScript.ColorCounter == 5)
         {
@@ -427,7 +427,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else if (ColorScripttScript.ColorCounter == 6)
         {
@@ -449,7 +449,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else if (ColorScripttScript.ColorCounter == 7)
         {
@@ -471,7 +471,7 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
             {
                 NotEnoughCash.SetActive(true);
             }
-            CashText.text = PlayerPrefs.GetInt("CashDB").ToString(); ;
+            CashText.text = PlayerPrefs.GetInt("CashDB").ToString();
         }
         else
         {
