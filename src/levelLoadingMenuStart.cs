@@ -5,12 +5,12 @@ using UnityEngine.SceneManagement;
 public class levelLoadingMenuStart : MonoBehaviour 
 {
 	public Text loadingTxt;
-	private int n;
-	void a()
+	private int tick;
+	void StepLoadingText()
 	{
-		n = n + 1;
+		tick = tick + 1;
 
-		switch (n)
+		switch (tick)
 		{
 			case 3:
 			{
@@ -25,8 +25,8 @@ public class levelLoadingMenuStart : MonoBehaviour
 			case 9:
 			{
 				loadingTxt.text = "Loading .    ";
-				// Restarting the count keeps n between 1 and 9.
-				n = 0;
+				// Restarting the count keeps tick between 1 and 9.
+				tick = 0;
 				break;
 			}
 		}
@@ -34,14 +34,14 @@ public class levelLoadingMenuStart : MonoBehaviour
 
 	void OnEnable()
 	{
-		// Invoked by name every 0.07 s, so renaming a breaks it. The text changes every third
-		// tick, giving a full cycle of 0.63 s.
-		InvokeRepeating("a", 0f, 0.07f);
+		// Invoked by name every 0.07 s, so the string must match the method's name. The text
+		// changes every third tick, giving a full cycle of 0.63 s.
+		InvokeRepeating("StepLoadingText", 0f, 0.07f);
 	}
 
 	void OnDisable()
 	{
 		// Stops the repeat started in OnEnable, so enabling again runs only one.
-		CancelInvoke("a");
+		CancelInvoke("StepLoadingText");
 	}
 }
