@@ -51,9 +51,9 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
     {
         // Keyed by the current car index, so the menu must have set counter before this component
         // is enabled.
-        int RandColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
+        int SavedColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
 
-        if (RandColor == 0)
+        if (SavedColor == 0)
         {
             mats = GetComponent<Renderer>().materials;
             // Slot 9 is the paint slot on this renderer, and the mesh needs at least ten material
@@ -65,7 +65,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             HoodRend.material = ColorMat_1;
 
         }
-        else if (RandColor == 1)
+        else if (SavedColor == 1)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_2;
@@ -74,7 +74,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_2;
             HoodRend.material = ColorMat_2;
         }
-        else if (RandColor == 2)
+        else if (SavedColor == 2)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_3;
@@ -83,7 +83,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_3;
             HoodRend.material = ColorMat_3;
         }
-        else if (RandColor == 3)
+        else if (SavedColor == 3)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_4;
@@ -92,7 +92,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_4;
             HoodRend.material = ColorMat_4;
         }
-        else if (RandColor == 4)
+        else if (SavedColor == 4)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_5;
@@ -101,7 +101,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_5;
             HoodRend.material = ColorMat_5;
         }
-        else if (RandColor == 5)
+        else if (SavedColor == 5)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_6;
@@ -110,7 +110,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_6;
             HoodRend.material = ColorMat_6;
         }
-        else if (RandColor == 6)
+        else if (SavedColor == 6)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_7;
@@ -119,7 +119,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_7;
             HoodRend.material = ColorMat_7;
         }
-        else if (RandColor == 7)
+        else if (SavedColor == 7)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_8;
@@ -130,7 +130,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
         }
         // Syncing the counter keeps LateUpdate from switching the preview back to whatever was
         // browsed before.
-        ColorScripttScript.ColorCounter = RandColor;
+        ColorScripttScript.ColorCounter = SavedColor;
 
     }
 
@@ -141,9 +141,9 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        int RandColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
+        int SavedColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
 
-        if (RandColor == 0)
+        if (SavedColor == 0)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_1;
@@ -153,7 +153,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             HoodRend.material = ColorMat_1;
 
         }
-        else if (RandColor == 1)
+        else if (SavedColor == 1)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_2;
@@ -162,7 +162,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_2;
             HoodRend.material = ColorMat_2;
         }
-        else if (RandColor == 2)
+        else if (SavedColor == 2)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_3;
@@ -171,7 +171,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_3;
             HoodRend.material = ColorMat_3;
         }
-        else if (RandColor == 3)
+        else if (SavedColor == 3)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_4;
@@ -180,7 +180,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_4;
             HoodRend.material = ColorMat_4;
         }
-        else if (RandColor == 4)
+        else if (SavedColor == 4)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_5;
@@ -189,7 +189,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_5;
             HoodRend.material = ColorMat_5;
         }
-        else if (RandColor == 5)
+        else if (SavedColor == 5)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_6;
@@ -198,7 +198,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_6;
             HoodRend.material = ColorMat_6;
         }
-        else if (RandColor == 6)
+        else if (SavedColor == 6)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_7;
@@ -207,7 +207,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             FrontRend.material = ColorMat_7;
             HoodRend.material = ColorMat_7;
         }
-        else if (RandColor == 7)
+        else if (SavedColor == 7)
         {
             mats = GetComponent<Renderer>().materials;
             mats[9] = ColorMat_8;
@@ -217,7 +217,7 @@ public class CarRallyMatChangeScript2 : MonoBehaviour
             HoodRend.material = ColorMat_8;
         }
 
-        ColorScripttScript.ColorCounter = RandColor;
+        ColorScripttScript.ColorCounter = SavedColor;
     }
 
     // Update is called once per frame

@@ -1630,8 +1630,8 @@ public class GameManagerzz : MonoBehaviour {
 						// DelayMissionComplete adds this to CashDB.
 						int MyEran = PlayerPrefs.GetInt("ScoreEarnedDB");
 						int MyDedu = PlayerPrefs.GetInt("ScoreDeductedDB");
-						int TTT = MyEran - MyDedu;
-						PlayerPrefs.SetInt("TotalCoinsDB", TTT + BounsScore);
+						int NetScore = MyEran - MyDedu;
+						PlayerPrefs.SetInt("TotalCoinsDB", NetScore + BounsScore);
 						BustedText.SetActive(true);
 
 						LevelUnlockSet();

@@ -311,19 +311,19 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
     {
         if (ColorScripttScript.ColorCounter == 1)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
             // Buying is refused below 1000, so a purchase never takes the stored balance below
             // zero.
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 // The unlock is written before the cash is deducted. Both are plain PlayerPrefs
                 // writes, and nothing here forces them to disk.
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 // The buttons are switched at once, but LateUpdate works them out again from the
                 // stored unlock flag on the next frame anyway.
@@ -343,15 +343,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
     
         else if (ColorScripttScript.ColorCounter == 2)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);
@@ -365,15 +365,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 3)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);
@@ -387,15 +387,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 4)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);
@@ -409,15 +409,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 5)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);
@@ -431,15 +431,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 6)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);
@@ -453,15 +453,15 @@ public class MonsterCar2MatChangeScript : MonoBehaviour
         }
         else if (ColorScripttScript.ColorCounter == 7)
         {
-            int GemAmount = PlayerPrefs.GetInt("CashDB");
+            int CashAmount = PlayerPrefs.GetInt("CashDB");
 
-            if (GemAmount >= 1000)
+            if (CashAmount >= 1000)
             {
                 PlayerPrefs.SetInt("Car" + MenuScriptScript.counter + "Color" + ColorScripttScript.ColorCounter, 1);
 
-                int NewGemCount = GemAmount -= 1000;
+                int NewCashAmount = CashAmount - 1000;
 
-                PlayerPrefs.SetInt("CashDB", NewGemCount);
+                PlayerPrefs.SetInt("CashDB", NewCashAmount);
 
                 ColorSelectButton.SetActive(true);
                 ColorBuyButton.SetActive(false);

@@ -46,59 +46,59 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
     {
         // A car with no saved key reads 0, so it shows ColorMat_1. A value outside 0 to 7 leaves
         // the material unchanged but is still copied into ColorCounter below.
-        int a = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
-        if (a == 0)
+        int SavedColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
+        if (SavedColor == 0)
         {
             mats = GetComponent<Renderer>().materials;
             // This needs at least 7 materials on the renderer; with fewer, indexing slot 6 throws.
             mats[6] = ColorMat_1;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 1)
+        else if (SavedColor == 1)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_2;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 2)
+        else if (SavedColor == 2)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_3;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 3)
+        else if (SavedColor == 3)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_4;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
 
-        else if (a == 4)
+        else if (SavedColor == 4)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_5;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 5)
+        else if (SavedColor == 5)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_6;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 6)
+        else if (SavedColor == 6)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_7;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 7)
+        else if (SavedColor == 7)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_8;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
         // The picker starts on the saved paint rather than on whatever colour was browsed last.
-        ColorScripttScript.ColorCounter = a;
+        ColorScripttScript.ColorCounter = SavedColor;
 
     }
     /// <summary>
@@ -107,57 +107,57 @@ public class OffRoadCarMatChangeScript : MonoBehaviour
     /// </summary>
     void OnDisable()
     {
-        int a = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
-        if (a == 0)
+        int SavedColor = PlayerPrefs.GetInt("Car" + MenuScriptScript.counter + "ColorDB");
+        if (SavedColor == 0)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_1;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 1)
+        else if (SavedColor == 1)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_2;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 2)
+        else if (SavedColor == 2)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_3;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 3)
+        else if (SavedColor == 3)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_4;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
 
-        else if (a == 4)
+        else if (SavedColor == 4)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_5;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 5)
+        else if (SavedColor == 5)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_6;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 6)
+        else if (SavedColor == 6)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_7;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        else if (a == 7)
+        else if (SavedColor == 7)
         {
             mats = GetComponent<Renderer>().materials;
             mats[6] = ColorMat_8;
             this.gameObject.GetComponent<Renderer>().materials = mats;
         }
-        ColorScripttScript.ColorCounter = a;
+        ColorScripttScript.ColorCounter = SavedColor;
     }
 
     // color selection
