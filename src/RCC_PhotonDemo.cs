@@ -117,7 +117,7 @@ public class RCC_PhotonDemo : MonoBehaviour {
 
         // The prefab is loaded by its GameObject name under PhotonVehicles, and PlayerPosDB must
         // be a valid index into spawnPointz.
-        GameObject car01 = PhotonNetwork.Instantiate(("PhotonVehicles/" + selectableVehicles[selectedCarIndex].gameObject.name), spawnPointz[PlayerPrefs.GetInt("PlayerPosDB")].position, spawnPointz[PlayerPrefs.GetInt("PlayerPosDB")].rotation, 0);
+        PhotonNetwork.Instantiate(("PhotonVehicles/" + selectableVehicles[selectedCarIndex].gameObject.name), spawnPointz[PlayerPrefs.GetInt("PlayerPosDB")].position, spawnPointz[PlayerPrefs.GetInt("PlayerPosDB")].rotation, 0);
 
     }
 
